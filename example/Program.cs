@@ -178,7 +178,10 @@ public static class Program
         return level;
     }
 
-    static GameObject Make(string name, string tag = "Untagged", GameObject parent = null, float x = 0){
+    /// <summary>
+    /// A new object with its tag, under its parent, x units to the right of it.
+    /// </summary>
+    public static GameObject Make(string name, string tag = "Untagged", GameObject parent = null, float x = 0){
         var go = new GameObject(name) { tag = tag };
         go.transform.parent = parent?.transform;
         go.transform.position = (parent == null ? new Vector3() : parent.transform.position) + new Vector3(x, 0, 0);

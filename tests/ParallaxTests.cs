@@ -3,19 +3,13 @@ using Xunit;
 
 public class ParallaxTests : LevelTest
 {
-    static GameObject Child(GameObject parent, string name){
-        var child = new GameObject(name);
-        child.transform.parent = parent.transform;
-        return child;
-    }
-
     [Fact]
     public void LayersMoveAgainstTheFollowingCameraByTheirFactors(){
         var background = new GameObject("Background");
-        var near = Child(background, "Trees");
+        var near = Program.Make("Trees", parent: background);
         near.AddComponent<ParallaxLayer>().Set("parallaxFactor", 0.5f);
-        Child(background, "Sun");
-        var far = Child(background, "Hills");
+        Program.Make("Sun", parent: background);
+        var far = Program.Make("Hills", parent: background);
         far.AddComponent<ParallaxLayer>().Set("parallaxFactor", 0.2f);
         background.AddComponent<ParallaxBackground>();
         Engine.Step(0.1f);

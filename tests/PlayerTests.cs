@@ -141,8 +141,7 @@ public class PlayerTests : LevelTest
         Assert.True(once == null);
 
         var father = new GameObject("Father");
-        var child = new GameObject("Child");
-        child.transform.parent = father.transform;
+        var child = Program.Make("Child", parent: father);
         child.AddComponent<SelfDestroy>().Set("destroyFather", true);
         child.SendMessage("Destroy");
         Assert.True(father == null);

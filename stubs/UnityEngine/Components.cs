@@ -3,7 +3,6 @@
 // heard or drawn. Nothing is animated, played, simulated or rendered.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 
@@ -37,10 +36,10 @@ namespace UnityEngine {
     public class Camera : Behaviour {
 
         /// <summary>
-        /// The active camera tagged "MainCamera", or null.
+        /// The camera of the first active object tagged "MainCamera", or null.
         /// </summary>
         public static Camera main {
-            get { return Engine.objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+            get { return GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>(); }
         }
     }
 
