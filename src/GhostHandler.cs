@@ -202,7 +202,7 @@ public class GhostHandler : MonoBehaviour
 
         globalGhostID = "0";
 
-        InputHandler.canMove = false;
+        InputHandler.canMove = true;
 
       
     }

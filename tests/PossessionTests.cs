@@ -52,6 +52,7 @@ public class PossessionTests : LevelTest
         Assert.False(level.mainCamera.GetComponent<Animator>().GetBool("Zoom"));
         Assert.False(level.mainCamera.GetComponent<FollowPlayer>().updateShake);
         Assert.False(level.body.GetComponent<Animator>().GetBool("Possession"));
+        Assert.True(InputHandler.canMove);
     }
 
     [Fact]
