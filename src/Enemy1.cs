@@ -16,7 +16,7 @@ public class Enemy1 : MonoBehaviour {
     {
         if(canSpawn && collision.tag == "PlayerTrigger")
         {
-            enemy.gameObject.SetActive(true);
+            enemy.SetActive(true);
             // Cleared so re-entering the zone never reactivates the enemy.
             canSpawn = false;
         }

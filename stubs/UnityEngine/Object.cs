@@ -53,8 +53,6 @@ namespace UnityEngine {
             Engine.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeInHierarchy {
             get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
