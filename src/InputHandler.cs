@@ -77,13 +77,13 @@ public class InputHandler : MonoBehaviour
             GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>().DisableSound("walk");
             GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>().EnableSound("run");
             // Running sets speed to 7; any other frame resets it to 3.
-            player.GetComponent<PlayerScript>().playerSpeed = 7;
+            player.playerSpeed = 7;
         }
         else
         {
             player.transform.GetChild(0).gameObject.GetComponent<Animator>().SetBool("Run", false);
             GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>().DisableSound("run");
-            player.GetComponent<PlayerScript>().playerSpeed = 3;
+            player.playerSpeed = 3;
         }   
 
    
