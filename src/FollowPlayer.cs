@@ -92,9 +92,7 @@ public class FollowPlayer : MonoBehaviour {
             return;
         }
 
-        var playerTarget = GameObject.FindGameObjectWithTag("Player");
-
-        target = playerTarget;
+        target = GameObject.FindGameObjectWithTag("Player");
 
     }
 
