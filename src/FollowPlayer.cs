@@ -51,8 +51,8 @@ public class FollowPlayer : MonoBehaviour {
             // The offset length is at most 2/3 of shakeAmount, then halved and scaled by frame
             // time. For example, shakeAmount 3 gives at most 1 unit per second. Offsets are not
             // undone here; Follow pulls the camera back.
-            Vector2 shakePot = Random.insideUnitCircle * 2 * shakeAmount / 3;
-            transform.position = new Vector3(transform.position.x + shakePot.x / 2 * Time.deltaTime, transform.position.y + shakePot.y / 2 * Time.deltaTime, transform.position.z);
+            Vector2 shakeOffset = Random.insideUnitCircle * 2 * shakeAmount / 3;
+            transform.position = new Vector3(transform.position.x + shakeOffset.x / 2 * Time.deltaTime, transform.position.y + shakeOffset.y / 2 * Time.deltaTime, transform.position.z);
 
             shakeTimer -= Time.deltaTime;
         }
